@@ -84,7 +84,8 @@ namespace ImportRezerwacji.Entity
         /// </summary>
         internal List<ImportOrderRow> GetImportOrders(List<string> orders)
         {
-            string[] typeNames = orders[0].Split(';');
+            // Quotes are removed from the header's names, as ImportValidation.CheckFileHeader does.
+            string[] typeNames = orders[0].Replace("\"", "").Split(';');
             List<ImportOrderRow> importOrders = new List<ImportOrderRow>();
             orders.Skip(1).ToList().ForEach(order =>
             {

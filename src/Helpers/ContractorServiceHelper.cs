@@ -73,9 +73,8 @@ namespace ImportRezerwacji.Helpers
 			int[] contractorsIdByNip = new ZWKontrahent().GetContractorsIdByNip(nip, true);
 			if (contractorsIdByNip.Length == 0)
 			{
+				_contrId = 0;
 				GetContractorFromNip(nip);
-				// _contrId is not reset between calls, so an id from an earlier NIP can still be
-				// here.
 				if (_contrId == 0)
 				{
 					return new KeyValuePair<ContractorType, List<CLKontrahent>>(ContractorType.CantFind, null);

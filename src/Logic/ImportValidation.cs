@@ -150,12 +150,12 @@ namespace ImportRezerwacji.Logic
 			{
 				return;
 			}
-			foreach (string item in _fileData)
+			for (int line = 0; line < _fileData.Count; line++)
 			{
+				string item = _fileData[line];
 				string[] array = item.Split(';');
-				// Row 0 is the header. IndexOf returns the first match, so a data row identical to
-				// the header is also treated as the header.
-				if (_fileData.IndexOf(item) == 0)
+				// Row 0 is the header.
+				if (line == 0)
 				{
 					if (!CheckFileHeader(item))
 					{
@@ -163,7 +163,7 @@ namespace ImportRezerwacji.Logic
 					}
 					continue;
 				}
-				string message = helpers.CheckRowsFieldsEqual(_fileData.IndexOf(item), array.Length, TypesList.Count);
+				string message = helpers.CheckRowsFieldsEqual(line, array.Length, TypesList.Count);
 				AddCancel(message);
 				// Only the columns present in both the row and the header are checked; a count
 				// mismatch is reported separately.
@@ -197,6 +197,7 @@ namespace ImportRezerwacji.Logic
 		{
 			_checkResult.Clear();
 			_cancelImport = false;
+			GetTypeList();
 			_filePath = filePath;
 			if (!CheckFile())
 			{
