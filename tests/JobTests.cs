@@ -54,9 +54,8 @@ namespace ImportRezerwacji.Tests
                     "FIL;1001;25;1;;F;6340003333",
                     "FIL;1001;25;1;;F;8990004444",
                     "FIL;1001;25;1;;G;"));
-                ListView lista = Okno.Pole<ContainerListView>(okno, "clvOrders").Controls.OfType<ListView>().Single();
                 Assert.Equal(new[] { "5260001111 2 Pilne F", "5260001111 1  F", "5260001111 1 Pilne G", "7770002222 1  F", "6340003333 1  F", "8990004444 1  F", "Techniczny 1  G" },
-                    lista.Items.Cast<ListViewItem>().Select(w => string.Join(" ", w.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(4).Select(k => k.Text))));
+                    Okno.Wiersze(okno, "clvOrders", 4));
                 Control[] kontrahenci = Okno.Pole<ContainerListView>(okno, "clvOrders").Controls.Cast<Control>().Where(c => !(c is ListView)).OrderBy(c => c.Top).ToArray();
                 Assert.Equal(new[] { "Hurtownia Elektro Sp. z o.o.", "Hurtownia Elektro Sp. z o.o.", "Hurtownia Elektro Sp. z o.o.", "Wybierz kontrahenta", "Firma Transportowa Kowalski", "Nie znaleziono kontrahenta o tym numerze NIP", "Kontrahent Techniczny" },
                     kontrahenci.Select(c => c.Text));
@@ -91,8 +90,7 @@ namespace ImportRezerwacji.Tests
                 typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(zamowienia, new object[] { EventArgs.Empty });
                 using (Form szczegoly = Application.OpenForms.OfType<FmSzczegolyZamowienia>().Single())
                 {
-                    Assert.Equal(new[] { "FIL 1001 Filtr oleju 3 25", "XXX 9999  1 10" }, Okno.Pole<ContainerListView>(szczegoly, "clvDetails").Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>()
-                        .Select(w => string.Join(" ", w.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(k => k.Text))));
+                    Assert.Equal(new[] { "FIL 1001 Filtr oleju 3 25", "XXX 9999  1 10" }, Okno.Wiersze(szczegoly, "clvDetails", 5));
                 }
             }
         }
@@ -147,7 +145,7 @@ namespace ImportRezerwacji.Tests
                 Okno.Importuj(okno, Okno.Naglowek, "FIL;1001;25;1;;F;7770002222");
                 Okno.Kliknij(okno, "btnNewImport");
                 Assert.Equal(new[] { "ListView" }, Okno.Pole<ContainerListView>(okno, "clvOrders").Controls.Cast<Control>().Select(c => c.GetType().Name));
-                Assert.Empty(Okno.Pole<ContainerListView>(okno, "clvOrders").Controls.OfType<ListView>().Single().Items);
+                Assert.Empty(Okno.Wiersze(okno, "clvOrders", 5));
                 Assert.Equal("", Okno.Pole<TextBox>(okno, "txtPath").Text);
                 Assert.Equal("Brak danych", Okno.Kliknij(okno, "btnBookOrder"));
             }

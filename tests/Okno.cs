@@ -66,6 +66,13 @@ namespace ImportRezerwacji.Tests
             return sciezka;
         }
 
+        /// <summary>The rows of a list, each as the text of its first columns joined by spaces.</summary>
+        internal static string[] Wiersze(Form okno, string lista, int kolumny)
+        {
+            return Pole<Control>(okno, lista).Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>()
+                .Select(w => string.Join(" ", w.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(kolumny).Select(k => k.Text))).ToArray();
+        }
+
         internal static string[] Podsumowanie(Form okno)
         {
             return Pole<ListBox>(okno, "lbResult").Items.Cast<string>().ToArray();
