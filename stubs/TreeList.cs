@@ -61,15 +61,15 @@ namespace SelroTro.Komponenty.TreeList
             UlozKontrolki();
         }
 
+        /// <summary>The cells that show a control.</summary>
+        internal IEnumerable<ContainerListViewSubItem> KomorkiZKontrolka => Lista.Items.Cast<ContainerListViewItem>().SelectMany(i => i.SubItems).Where(s => s.ItemControl != null);
+
         /// <summary>Puts each ItemControl over its cell.</summary>
         private void UlozKontrolki()
         {
-            foreach (ContainerListViewItem item in Lista.Items)
+            foreach (ContainerListViewSubItem sub in KomorkiZKontrolka)
             {
-                foreach (ContainerListViewSubItem sub in item.SubItems.Where(s => s.ItemControl != null))
-                {
-                    sub.ItemControl.Bounds = RectangleToClient(Lista.RectangleToScreen(sub.Bounds));
-                }
+                sub.ItemControl.Bounds = RectangleToClient(Lista.RectangleToScreen(sub.Bounds));
             }
         }
     }
@@ -110,16 +110,12 @@ namespace SelroTro.Komponenty.TreeList
         /// <summary>Removes every row and the controls shown in its cells.</summary>
         public void Clear()
         {
-            ListView.ListViewItemCollection wiersze = lista.Lista.Items;
-            foreach (ContainerListViewItem item in wiersze)
+            foreach (ContainerListViewSubItem sub in lista.KomorkiZKontrolka)
             {
-                foreach (ContainerListViewSubItem sub in item.SubItems.Where(s => s.ItemControl != null))
-                {
-                    lista.Controls.Remove(sub.ItemControl);
-                    sub.ItemControl.Dispose();
-                }
+                lista.Controls.Remove(sub.ItemControl);
+                sub.ItemControl.Dispose();
             }
-            wiersze.Clear();
+            lista.Lista.Items.Clear();
         }
     }
 

@@ -67,18 +67,18 @@ namespace SelroTro.Zwrotnica
                 return new[] { "R" };
             }
             DataRow stan = Baza.Wiersze("Stany").FirstOrDefault(s => Baza.TenSam(s, prefiks, indeks) && Baza.Int(s, "NrMagazynu") == magazyn);
-            decimal zarezerwowano = Math.Min(ilosc, (stan == null) ? 0m : Baza.Dec(stan, "Ilosc"));
+            decimal naStanie = (stan == null) ? 0m : Baza.Dec(stan, "Ilosc");
+            decimal zarezerwowano = Math.Min(ilosc, naStanie);
             if (zarezerwowano <= 0m)
             {
                 return new[] { "0|0|" + numer };
             }
-            DataTable rezerwacje = Baza.Dane.Tables["Rezerwacje"];
             if (numer == 0)
             {
-                numer = rezerwacje.Rows.Cast<DataRow>().Select(r => Baza.Int(r, "Numer")).DefaultIfEmpty(0).Max() + 1;
+                numer = Baza.Wiersze("Rezerwacje").Select(r => Baza.Int(r, "Numer")).DefaultIfEmpty(0).Max() + 1;
             }
-            stan["Ilosc"] = Baza.Tekst(Baza.Dec(stan, "Ilosc") - zarezerwowano);
-            rezerwacje.Rows.Add(numer, kontr_id, prefiks, indeks, Baza.Tekst(zarezerwowano), Baza.Tekst(cena_jedn), magazyn);
+            stan["Ilosc"] = Baza.Tekst(naStanie - zarezerwowano);
+            Baza.Dane.Tables["Rezerwacje"].Rows.Add(numer, kontr_id, prefiks, indeks, Baza.Tekst(zarezerwowano), Baza.Tekst(cena_jedn), magazyn);
             return new[] { "1|" + Baza.Tekst(zarezerwowano) + "|" + numer };
         }
     }
