@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ImportRezerwacji.Entity;
 using ImportRezerwacji.View;
 using SelroTro.Komponenty.TreeList;
 using SelroTro.ObiektyDanych;
@@ -91,6 +92,10 @@ namespace ImportRezerwacji.Tests
                 using (Form szczegoly = Application.OpenForms.OfType<FmSzczegolyZamowienia>().Single())
                 {
                     Assert.Equal(new[] { "FIL 1001 Filtr oleju 3 25", "XXX 9999  1 10" }, Okno.Wiersze(szczegoly, "clvDetails", 5));
+                }
+                using (Form pusty = new FmSzczegolyZamowienia(new ImportOrder()))
+                {
+                    Assert.Empty(Okno.Wiersze(pusty, "clvDetails", 5));
                 }
             }
         }

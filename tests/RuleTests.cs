@@ -1,5 +1,7 @@
+using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ImportRezerwacji.Helpers;
 using ImportRezerwacji.Logic;
@@ -107,11 +109,16 @@ namespace ImportRezerwacji.Tests
             }
             using (FmImportRezerwacji okno = Okno.Otworz())
             {
-                Okno.Importuj(okno, Okno.Naglowek, "FIL;1001;25;1;;F;7770002222");
+                Okno.Importuj(okno, Okno.Naglowek, "FIL;1001;25;1;;G;7770002222", "FIL;1001;25;1;;F;7770002222");
                 Assert.Equal("Brak danych", Okno.Kliknij(okno, "btnBookOrder"));
-                Okno.Pole<Control>(okno, "clvOrders").Controls.OfType<ContractorCombo>().Single().SelectedIndex = 1;
+                ContractorCombo[] wybory = Okno.Pole<Control>(okno, "clvOrders").Controls.OfType<ContractorCombo>().OrderBy(c => c.Top).ToArray();
+                wybory[0].SelectedIndex = 0;
+                wybory[1].SelectedIndex = 1;
+                DataTable rezerwacje = ((DataSet)typeof(ZWInne).Assembly.GetType("SelroTro.Baza").GetField("Dane", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Tables["Rezerwacje"];
+                int przed = rezerwacje.Rows.Count;
                 Assert.Equal("Koniec importu", Okno.Kliknij(okno, "btnBookOrder"));
                 Assert.Contains("Rezerwacja OK", Okno.Podsumowanie(okno));
+                Assert.Equal(new[] { "3", "4" }, rezerwacje.Rows.Cast<DataRow>().Skip(przed).Select(r => r["Kontr_id"]));
             }
         }
     }

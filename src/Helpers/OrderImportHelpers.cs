@@ -60,8 +60,8 @@ namespace ImportRezerwacji.Helpers
                 {
                     throw new Exception("Plik zawiera niewłaściwą deklarację obligatoryjności pola");
                 }
-                // Only these three type names are accepted; CheckFieldData later validates only
-                // string and decimal.
+                // Only these three type names are accepted; CheckFieldData later validates each of
+                // them.
                 if (patt.typ != "int" && patt.typ != "decimal" && patt.typ != "string")
                 {
                     throw new Exception("Plik zawiera niewłaściwą deklarację typu");
@@ -129,8 +129,8 @@ namespace ImportRezerwacji.Helpers
         }
 
         /// <summary>
-        /// For "int" and any other type an empty string is returned, not "OK", so callers comparing
-        /// with "OK" see it as a failure.
+        /// For any other type an empty string is returned, not "OK", so callers comparing with "OK"
+        /// see it as a failure.
         /// </summary>
         internal string CheckFieldData(string field, CSVTypDanych dataType)
         {
@@ -140,6 +140,8 @@ namespace ImportRezerwacji.Helpers
                 return CheckString(field, dataType);
                 case "decimal":
                 return CheckDecimal(field, dataType);
+                case "int":
+                return IsInteger(field) ? "OK" : "Pole " + dataType.etykieta + " posiada błędną wartość";
                 default:
                 return string.Empty;
             }

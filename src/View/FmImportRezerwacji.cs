@@ -276,11 +276,11 @@ namespace ImportRezerwacji.View
                 if (item.Contractors == null || item.Contractors.Count == 0) continue;
 
                 int contractorIndex = 0;
-                // The combo for an order is found by its NIP and remarks, and its selected index
-                // picks the contractor from item.Contractors. The check above ensures that no
-                // combo is left unselected.
+                // The combo for an order is found by its NIP, remarks and document type, and its
+                // selected index picks the contractor from item.Contractors. The check above
+                // ensures that no combo is left unselected.
                 if (item.Contractors.Count > 1)
-                    contractorIndex = clvOrders.Controls.OfType<ContractorCombo>().FirstOrDefault(c => c.Nip == item.Nip && c.Remarks == item.Remarks).SelectedIndex;
+                    contractorIndex = clvOrders.Controls.OfType<ContractorCombo>().FirstOrDefault(c => c.Nip == item.Nip && c.Remarks == item.Remarks && c.Destiny == item.Destiny).SelectedIndex;
 
                 // The warehouse number comes from the combo's ValueMember, which is the dictionary
                 // key NrMagazynu.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -49,8 +50,8 @@ namespace ImportRezerwacji.View
 		}
 
 		/// <summary>
-		/// Replaces the whole list with one row per article; the small progress window stays open
-		/// until all rows are added.
+		/// Replaces the whole list with one row per article, none for a null article list; the small
+		/// progress window stays open until all rows are added.
 		/// </summary>
 		internal void FillList(ImportOrder order)
 		{
@@ -58,7 +59,7 @@ namespace ImportRezerwacji.View
 			fmProgressMaly.Pokaz();
 			clvDetails.BeginUpdate();
 			clvDetails.Items.Clear();
-			foreach (ArticleImport article in order.Articles)
+			foreach (ArticleImport article in order.Articles ?? new List<ArticleImport>())
 			{
 				ContainerListViewItem item = clvDetails.Items.Add("");
 				item.SubItems[0].Text = article.Prefix;

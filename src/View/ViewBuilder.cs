@@ -57,11 +57,11 @@ namespace ImportRezerwacji.View
 		/// More than one contractor for the same NIP gives a combo box for the user to choose from;
 		/// otherwise a label shows the single contractor or the lookup status.
 		/// </summary>
-		private Control GetControl(List<CLKontrahent> contractorData, ContractorType contractorType, string remarks)
+		private Control GetControl(List<CLKontrahent> contractorData, ContractorType contractorType, string remarks, string destiny)
 		{
 			if (contractorData != null && contractorData.Count > 1)
 			{
-				return GetComboBox(contractorData, remarks);
+				return GetComboBox(contractorData, remarks, destiny);
 			}
 			Label label = new Label
 			{
@@ -114,10 +114,10 @@ namespace ImportRezerwacji.View
 		}
 
 		/// <summary>
-		/// The combo keeps the NIP and remarks, so the chosen contractor can be matched back to its
-		/// order.
+		/// The combo keeps the NIP, remarks and document type, so the chosen contractor can be matched
+		/// back to its order.
 		/// </summary>
-		private ContractorCombo GetComboBox(List<CLKontrahent> contractorData, string remarks)
+		private ContractorCombo GetComboBox(List<CLKontrahent> contractorData, string remarks, string destiny)
 		{
 			ContractorCombo combo = new ContractorCombo
 			{
@@ -126,7 +126,8 @@ namespace ImportRezerwacji.View
 				FormattingEnabled = false,
 				Sorted = false,
 				Nip = contractorData[0].Nipx,
-				Remarks = remarks
+				Remarks = remarks,
+				Destiny = destiny
 			};
 			contractorData.ForEach(delegate(CLKontrahent cd)
 			{
@@ -165,7 +166,7 @@ namespace ImportRezerwacji.View
 				item.SubItems[1].Text = ((order.Articles != null) ? order.Articles.Count.ToString() : "0");
 				item.SubItems[2].Text = order.Remarks;
 				item.SubItems[3].Text = order.Destiny;
-				item.SubItems[4].ItemControl = GetControl(order.Contractors, order.ContractorType, order.Remarks);
+				item.SubItems[4].ItemControl = GetControl(order.Contractors, order.ContractorType, order.Remarks, order.Destiny);
 			}
 			containerListView.EndUpdate();
 			fmProgressMaly.Zamknij();
