@@ -78,9 +78,11 @@ namespace ImportRezerwacji.Helpers
             {
                 // The resource name is the namespace prefix plus the given file name, resolved in
                 // the assembly that holds FmImportEksport.
-                Stream stream = Assembly.GetAssembly(typeof(FmImportEksport)).GetManifestResourceStream("SelroTro.ImportEksport." + nazwa);
-                XM = new XmlDocument();
-                XM.Load(stream);
+                using (Stream stream = Assembly.GetAssembly(typeof(FmImportEksport)).GetManifestResourceStream("SelroTro.ImportEksport." + nazwa))
+                {
+                    XM = new XmlDocument();
+                    XM.Load(stream);
+                }
             }
             catch (Exception ex)
             {
@@ -238,6 +240,7 @@ namespace ImportRezerwacji.Helpers
             {
                 result = CLKontrahent.ZaladujKontrahenta(contrForm.ZwrocWybranegoKontrahenta().Kontr_id, 0, true);
             }
+            contrForm.Dispose();
 
             return result;
         }

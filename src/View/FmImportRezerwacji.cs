@@ -200,8 +200,8 @@ namespace ImportRezerwacji.View
                 ComboboxMagazyn.DataSource = new BindingSource(magazyny, null);
                 ComboboxMagazyn.DisplayMember = "Value";
                 ComboboxMagazyn.ValueMember = "Key";
+                ComboboxMagazyn.SelectedIndex = 0;
             }
-            ComboboxMagazyn.SelectedIndex = 0;
         }
 
         private Dictionary<int, string> GetWarehouses()
