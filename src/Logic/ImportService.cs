@@ -56,98 +56,95 @@ namespace ImportRezerwacji.Logic
 		/// </summary>
 		internal List<string> BookOrder(ImportOrder importOrder, int contractorNumber, bool waiting, bool lost, bool noAction, int depotNr)
 		{
-			NumberFormatInfo numberFormatInfo = null;
-			numberFormatInfo = (NumberFormatInfo)CultureInfo.InstalledUICulture.NumberFormat.Clone();
+			NumberFormatInfo numberFormatInfo = (NumberFormatInfo)CultureInfo.InstalledUICulture.NumberFormat.Clone();
 			// Parses quantities returned by the booking call with a dot as the decimal separator,
 			// whatever the installed culture.
 			numberFormatInfo.NumberDecimalSeparator = ".";
-			CLKontrahent cLKontrahent = importOrder.Contractors[contractorNumber];
-			bool blokada = false;
-			int kraj_id = cLKontrahent.Nr_waluty;
+			CLKontrahent contractor = importOrder.Contractors[contractorNumber];
+			int kraj_id = contractor.Nr_waluty;
 			string uwagi = importOrder.Remarks;
 			decimal kurs_akt_eksp = KursExportowy.ZwrocKursyExportowe()[kraj_id];
 			int kursy_id = KursExportowy.TabelaId;
-			blokada = cLKontrahent.OdblokowanyGotowka;
+			bool blokada = contractor.OdblokowanyGotowka;
 			List<string> list = new List<string> { "---== Wynik rezerwacji ==---" };
-			ZWSprzedaz zWSprzedaz = new ZWSprzedaz();
-			int num = 0;
+			ZWSprzedaz sales = new ZWSprzedaz();
+			int number = 0;
 			foreach (ArticleImport article in importOrder.Articles)
 			{
-				string text = article.Prefix.ToUpper();
+				string prefix = article.Prefix.ToUpper();
 				string index = article.Index.ToUpper();
 				try
 				{
-					decimal num2 = article.Quantity;
+					decimal quantity = article.Quantity;
 					// Lines with zero or negative quantity are skipped without a message.
-					if (num2 <= 0m)
+					if (quantity <= 0m)
 					{
 						continue;
 					}
 					string nazwa = article.Name.ToUpper();
 					decimal cena_jedn = article.Price;
-					decimal num3 = 0m;
-					string destiny = "N";
-					destiny = importOrder.Destiny;
-					int odbiorca_id = cLKontrahent.Kontr_id;
-					string[] array = zWSprzedaz.ImportujArtykulDoKoszyka(text, index, num2, nazwa, cena_jedn, num3, destiny, CLUzytkownik.Uzytkownik.Uzyt_id, cLKontrahent.Kontr_id, odbiorca_id, kurs_akt_eksp, kraj_id, depotNr, kursy_id, waiting, lost, blokada, ref num, false, uwagi);
-					if (array == null)
+					decimal discount = 0m;
+					string destiny = importOrder.Destiny;
+					int odbiorca_id = contractor.Kontr_id;
+					string[] bookingResult = sales.ImportujArtykulDoKoszyka(prefix, index, quantity, nazwa, cena_jedn, discount, destiny, CLUzytkownik.Uzytkownik.Uzyt_id, contractor.Kontr_id, odbiorca_id, kurs_akt_eksp, kraj_id, depotNr, kursy_id, waiting, lost, blokada, ref number, false, uwagi);
+					if (bookingResult == null)
 					{
 						continue;
 					}
 					// Booking results starting with a letter are status codes. 'B' ends the whole
 					// order at once and the remaining articles are not booked.
-					if (array[0][0] == 'B')
+					if (bookingResult[0][0] == 'B')
 					{
 						list.Add(CreateLine(article, uwagi, destiny, importOrder.Nip) + ";Wystąpił nieoczekiwany błąd. Skontaktuj sie z administratoren");
 						return list;
 					}
-					if (array[0][0] == 'R')
+					if (bookingResult[0][0] == 'R')
 					{
 						list.Add(CreateLine(article, uwagi, destiny, importOrder.Nip) + "; Nie znaleziono kartoteki artykułu");
 						continue;
 					}
-					if (array[0][0] == 'K')
+					if (bookingResult[0][0] == 'K')
 					{
 						list.Add(CreateLine(article, uwagi, destiny, importOrder.Nip) + ";Regeneracje dodawane są automatycznie");
 						continue;
 					}
-					if (array[0][0] == 'E')
+					if (bookingResult[0][0] == 'E')
 					{
 						list.Add(CreateLine(article, uwagi, destiny, importOrder.Nip) + ";Na RZ reklamowe można dodać tylko towary reklamowe");
 						continue;
 					}
-					if (array[0][0] == 'F')
+					if (bookingResult[0][0] == 'F')
 					{
 						list.Add(CreateLine(article, uwagi, destiny, importOrder.Nip) + ";Towar reklamowy można dodać tylko na RZ reklamowe ");
 						continue;
 					}
-					if (array[0][0] == 'T')
+					if (bookingResult[0][0] == 'T')
 					{
 						list.Add(CreateLine(article, uwagi, destiny, importOrder.Nip) + ";0;Towar sprzedawany wyłącznie na fakturę ");
 						continue;
 					}
 					// A successful result is pipe-separated: flag|quantity|number, with an
 					// optional prefix and index of a substitute article as fields 4 and 5.
-					string[] array2 = array[0].Split('|');
-					int.Parse(array2[0]);
-					decimal.TryParse(array2[1], NumberStyles.Any, numberFormatInfo, out var result);
-					int.Parse(array2[2]);
-					if (array2.Length > 3)
+					string[] fields = bookingResult[0].Split('|');
+					int.Parse(fields[0]);
+					decimal.TryParse(fields[1], NumberStyles.Any, numberFormatInfo, out var bookedQuantity);
+					int.Parse(fields[2]);
+					if (fields.Length > 3)
 					{
-						list.Add(text + ";" + index + ";;;Zastępnik: " + array2[3] + array2[4]);
-						text = array2[3];
-						index = array2[4];
+						list.Add(prefix + ";" + index + ";;;Zastępnik: " + fields[3] + fields[4]);
+						prefix = fields[3];
+						index = fields[4];
 					}
 					// A flag starting with '0' means nothing was booked; otherwise the booked
 					// quantity is compared with the requested one, e.g. 5 booked for 8 requested
 					// reports a shortage.
-					if (array2[0][0] != '0')
+					if (fields[0][0] != '0')
 					{
-						if (result < num2)
+						if (bookedQuantity < quantity)
 						{
 							list.Add(CreateLine(article, uwagi, destiny, importOrder.Nip) + ";Brak wystarczającej ilości artykułu");
 						}
-						if (result > num2)
+						if (bookedQuantity > quantity)
 						{
 							list.Add(CreateLine(article, uwagi, destiny, importOrder.Nip) + ";Uzupełniono do ilości sprzedażnej");
 						}
@@ -159,7 +156,7 @@ namespace ImportRezerwacji.Logic
 				}
 				catch
 				{
-					list.Add(text + ";" + index + ";0;0;Prawdopodobny błąd konwersji");
+					list.Add(prefix + ";" + index + ";0;0;Prawdopodobny błąd konwersji");
 				}
 			}
 			// Only the header line means no problems, so success is reported.
@@ -173,8 +170,7 @@ namespace ImportRezerwacji.Logic
 
 		internal string CreateLine(ArticleImport article, string remarks, string destiny, string nip)
 		{
-			string arg = ((nip == null) ? "" : nip);
-			return $"{article.Prefix};{article.Index};{article.Price};{article.Quantity};{remarks};{destiny};{arg}";
+			return $"{article.Prefix};{article.Index};{article.Price};{article.Quantity};{remarks};{destiny};{nip ?? ""}";
 		}
 	}
 }
