@@ -52,10 +52,10 @@ namespace ImportRezerwacji.Logic
 
 		private bool CheckFileFormat()
 		{
-			string text = CSVValid.SprawdzCSV(_filePath, true);
-			if (text != "OK")
+			string result = CSVValid.SprawdzCSV(_filePath, true);
+			if (result != "OK")
 			{
-				_checkResult.Add(text);
+				_checkResult.Add(result);
 				_cancelImport = true;
 				return false;
 			}
@@ -67,22 +67,21 @@ namespace ImportRezerwacji.Logic
 		{
 			// Quotes are removed before matching column names against the configured types,
 			// ignoring case.
-			string[] array = fileHeader.Replace("\"", "").Split(';');
+			string[] columns = fileHeader.Replace("\"", "").Split(';');
 			List<CSVTypDanych> list = new List<CSVTypDanych>();
-			string[] array2 = array;
-			foreach (string kol in array2)
+			foreach (string kol in columns)
 			{
-				bool flag = false;
+				bool found = false;
 				foreach (CSVTypDanych type in TypesList)
 				{
 					if (type.etykieta.Equals(kol, StringComparison.InvariantCultureIgnoreCase))
 					{
 						list.Add(type);
-						flag = true;
+						found = true;
 						break;
 					}
 				}
-				if (!flag)
+				if (!found)
 				{
 					_checkResult.Add("Nierozpoznana nazwa kolumny: " + kol);
 					_cancelImport = true;
@@ -90,23 +89,22 @@ namespace ImportRezerwacji.Logic
 			}
 			// Each required type must appear somewhere in the header; a missing one adds its own
 			// message.
-			foreach (CSVTypDanych type2 in TypesList)
+			foreach (CSVTypDanych type in TypesList)
 			{
-				if (type2.obow == CSVWymagalnosc.WYMAGANY)
+				if (type.obow == CSVWymagalnosc.WYMAGANY)
 				{
-					bool flag2 = false;
-					string[] array3 = array;
-					foreach (string a in array3)
+					bool found = false;
+					foreach (string kol in columns)
 					{
-						if (type2.etykieta.ToUpper() == a.ToUpper())
+						if (type.etykieta.ToUpper() == kol.ToUpper())
 						{
-							flag2 = true;
+							found = true;
 							break;
 						}
 					}
-					if (!flag2)
+					if (!found)
 					{
-						_checkResult.Add("Brak obowiązkowej kolumny: " + type2.etykieta.ToUpper());
+						_checkResult.Add("Brak obowiązkowej kolumny: " + type.etykieta.ToUpper());
 						_cancelImport = true;
 					}
 				}
@@ -153,7 +151,7 @@ namespace ImportRezerwacji.Logic
 			for (int line = 0; line < _fileData.Count; line++)
 			{
 				string item = _fileData[line];
-				string[] array = item.Split(';');
+				string[] fields = item.Split(';');
 				// Row 0 is the header.
 				if (line == 0)
 				{
@@ -163,14 +161,13 @@ namespace ImportRezerwacji.Logic
 					}
 					continue;
 				}
-				string message = helpers.CheckRowsFieldsEqual(line, array.Length, TypesList.Count);
+				string message = helpers.CheckRowsFieldsEqual(line, fields.Length, TypesList.Count);
 				AddCancel(message);
 				// Only the columns present in both the row and the header are checked; a count
 				// mismatch is reported separately.
-				for (int index = 0; index < array.Length && index < TypesList.Count; index++)
+				for (int index = 0; index < fields.Length && index < TypesList.Count; index++)
 				{
-					string message2 = helpers.CheckFieldData(array[index], TypesList[index]);
-					AddCancel(message2);
+					AddCancel(helpers.CheckFieldData(fields[index], TypesList[index]));
 				}
 			}
 		}
