@@ -62,11 +62,11 @@ namespace ImportRezerwacji.View
 			foreach (ArticleImport article in order.Articles ?? new List<ArticleImport>())
 			{
 				ContainerListViewItem item = clvDetails.Items.Add("");
-				item.SubItems[0].Text = article.Prefix;
-				item.SubItems[1].Text = article.Index;
-				item.SubItems[2].Text = article.Name;
-				item.SubItems[3].Text = article.Quantity.ToString();
-				item.SubItems[4].Text = article.Price.ToString();
+				item.SubItems[(int)ColumnOrder.PREFIX].Text = article.Prefix;
+				item.SubItems[(int)ColumnOrder.INDEX].Text = article.Index;
+				item.SubItems[(int)ColumnOrder.NAME].Text = article.Name;
+				item.SubItems[(int)ColumnOrder.QUANTITY].Text = article.Quantity.ToString();
+				item.SubItems[(int)ColumnOrder.PRICE].Text = article.Price.ToString();
 			}
 			clvDetails.EndUpdate();
 			fmProgressMaly.Zamknij();
@@ -101,7 +101,7 @@ namespace ImportRezerwacji.View
 			clvDetails.DefaultItemHeight = 20;
 			clvDetails.FilterStronicowanieObslugaWewnetrzna = false;
 			clvDetails.FilterTextBox = null;
-			clvDetails.GridLines = (GridLines)2;
+			clvDetails.GridLines = GridLines.Both;
 			clvDetails.InactiveColors = false;
 			clvDetails.Location = new Point(12, 12);
 			clvDetails.Name = "clvDetails";

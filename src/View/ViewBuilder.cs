@@ -81,17 +81,15 @@ namespace ImportRezerwacji.View
 				label.ForeColor = Color.Blue;
 				// Line breaks and tabs are removed everywhere in the name, so a multi-line
 				// registry name fits the one-line label.
-				string text3 = contractorData[0].Nazwa.ToString().Replace("\n", "").Replace("\r", "")
+				label.Text = contractorData[0].Nazwa.Replace("\n", "").Replace("\r", "")
 					.Replace("\t", "");
-				label.Text = text3;
 				break;
 			}
 			case ContractorType.Exists:
 			{
 				// Only leading and trailing control characters and trailing spaces are removed;
 				// inner ones stay.
-				string text2 = contractorData[0].Nazwa.Trim('\n', '\r', '\t').TrimEnd('\n', '\r', '\t', ' ');
-				label.Text = text2;
+				label.Text = contractorData[0].Nazwa.Trim('\n', '\r', '\t').TrimEnd('\n', '\r', '\t', ' ');
 				break;
 			}
 			case ContractorType.Technical:
@@ -161,12 +159,12 @@ namespace ImportRezerwacji.View
 			{
 				ContainerListViewItem item = containerListView.Items.Add("");
 				item.Tag = order;
-				item.SubItems[0].Text = order.Nip;
+				item.SubItems[(int)ColumnOrder.NIP].Text = order.Nip;
 				// A null article list is shown as zero items.
-				item.SubItems[1].Text = ((order.Articles != null) ? order.Articles.Count.ToString() : "0");
-				item.SubItems[2].Text = order.Remarks;
-				item.SubItems[3].Text = order.Destiny;
-				item.SubItems[4].ItemControl = GetControl(order.Contractors, order.ContractorType, order.Remarks, order.Destiny);
+				item.SubItems[(int)ColumnOrder.QUANTITY].Text = ((order.Articles != null) ? order.Articles.Count.ToString() : "0");
+				item.SubItems[(int)ColumnOrder.REMARK].Text = order.Remarks;
+				item.SubItems[(int)ColumnOrder.DESTINY].Text = order.Destiny;
+				item.SubItems[(int)ColumnOrder.CONTRACTOR].ItemControl = GetControl(order.Contractors, order.ContractorType, order.Remarks, order.Destiny);
 			}
 			containerListView.EndUpdate();
 			fmProgressMaly.Zamknij();
