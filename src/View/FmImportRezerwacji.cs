@@ -32,17 +32,17 @@ namespace ImportRezerwacji.View
         }
 
         /// <summary>
-        /// InitializeComponent must run before ClearInstances and BuildColums, which use clvOrders.
-        /// ClearInstances must run before GetTehnicalFromSettings, which needs contractorService.
+        /// InitializeComponent must run before ClearInstances and BuildColumns, which use clvOrders.
+        /// ClearInstances must run before GetTechnicalFromSettings, which needs contractorService.
         /// </summary>
         public FmImportRezerwacji(object o)
         {
             KonstruktorModulu();
             InitializeComponent();
             ClearInstances();
-            viewBuilder.BuildColums(clvOrders, ViewBuilder.ListType.ORDER);
+            viewBuilder.BuildColumns(clvOrders, ViewBuilder.ListType.ORDER);
             GetWarehouseList();
-            GetTehnicalFromSettings();
+            GetTechnicalFromSettings();
         }
 
         #region init
@@ -306,13 +306,13 @@ namespace ImportRezerwacji.View
             ShowHideResult(true);
         }
 
-        private void GetTehnicalFromSettings()
+        private void GetTechnicalFromSettings()
         {
-            CLKontrahent tehnical = contractorService.GetTechnicalContractor();
-            if (tehnical != null)
+            CLKontrahent technical = contractorService.GetTechnicalContractor();
+            if (technical != null)
             {
-                contractorTech = tehnical;
-                lblContractor.Text = tehnical.Nazwa;
+                contractorTech = technical;
+                lblContractor.Text = technical.Nazwa;
             }
         }
 

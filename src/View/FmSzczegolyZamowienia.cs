@@ -45,7 +45,7 @@ namespace ImportRezerwacji.View
 		public FmSzczegolyZamowienia(ImportOrder importOrder)
 			: this()
 		{
-			viewBuilder.BuildColums(clvDetails, ViewBuilder.ListType.DETAILS);
+			viewBuilder.BuildColumns(clvDetails, ViewBuilder.ListType.DETAILS);
 			FillList(importOrder);
 		}
 

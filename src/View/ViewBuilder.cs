@@ -139,7 +139,7 @@ namespace ImportRezerwacji.View
 			return combo;
 		}
 
-		internal void BuildColums(ContainerListView containerListView, ListType listType)
+		internal void BuildColumns(ContainerListView containerListView, ListType listType)
 		{
 			Dictionary<string, int> dictionary = ((listType == ListType.ORDER) ? OrderColumns : DetailsColumns);
 			containerListView.Columns.Clear();
