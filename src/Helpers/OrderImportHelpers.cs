@@ -73,22 +73,22 @@ namespace ImportRezerwacji.Helpers
 
         internal XmlDocument GetXmlSchema(string nazwa)
         {
-            XmlDocument XM = null;
+            XmlDocument document = null;
             try
             {
                 // The resource name is the namespace prefix plus the given file name, resolved in
                 // the assembly that holds FmImportEksport.
                 using (Stream stream = Assembly.GetAssembly(typeof(FmImportEksport)).GetManifestResourceStream("SelroTro.ImportEksport." + nazwa))
                 {
-                    XM = new XmlDocument();
-                    XM.Load(stream);
+                    document = new XmlDocument();
+                    document.Load(stream);
                 }
             }
             catch (Exception ex)
             {
                 throw new Exception("Wystapił problem z odczytem konfiguracji." + Environment.NewLine + ex.Message);
             }
-            return XM;
+            return document;
         }
         /// <summary>
         /// Returns "OK" with every line right-trimmed, or an error text with dataList set to null;
@@ -212,7 +212,7 @@ namespace ImportRezerwacji.Helpers
         internal string GetFilePath()
         {
             var dialog = new OpenFileDialog();
-            dialog.InitialDirectory = Application.ExecutablePath.ToString();
+            dialog.InitialDirectory = Application.ExecutablePath;
             dialog.Filter = "CSV files (*.csv)|*.csv|All files (*.*)|*.*";
             dialog.FilterIndex = 1;
             dialog.RestoreDirectory = true;
